@@ -1,0 +1,21 @@
+using Lorvodor.Ecr.HotelMicrosInterface.Integration.Models;
+
+namespace Lorvodor.Ecr.HotelMicrosInterface.Integration.Fias.Clients
+{
+    /// <summary>
+    /// Client for the serial port connection mode. It adds nothing to the base and holds no
+    /// resources.
+    /// </summary>
+    public class FiasSerialClient : FiasClientBase
+    {
+        public FiasSerialClient(InterfaceConfiguration interfaceConfiguration, bool isDebugMode)
+            : base(interfaceConfiguration, isDebugMode)
+        {
+        }
+
+        public override void Dispose()
+        {
+
+        }
+    }
+}
