@@ -1,4 +1,5 @@
 using System.IO.Ports;
+using System.Text;
 
 namespace Lorvodor.Ecr.HotelMicrosInterface.Integration.Models
 {
@@ -28,6 +29,20 @@ namespace Lorvodor.Ecr.HotelMicrosInterface.Integration.Models
             BaudRate = baudRate;
             StopBit = stopBit;
             Handshake = handshake;
+        }
+
+        /// <summary>
+        /// Builds the port COM{ComPort}: Parity true is even parity and StopBit true two stop bits.
+        /// Records are UTF-8 text, and a read waits up to 30 s for a reply.
+        /// </summary>
+        internal SerialPort CreateSerialPort()
+        {
+            return new SerialPort($"COM{ComPort}", BaudRate, Parity ? System.IO.Ports.Parity.Even : System.IO.Ports.Parity.None, DataBits, StopBit ? StopBits.Two : StopBits.One)
+            {
+                Handshake = Handshake,
+                Encoding = Encoding.UTF8,
+                ReadTimeout = 30000
+            };
         }
     }
 }

@@ -148,11 +148,10 @@ namespace Lorvodor.Ecr.HotelMicrosInterface.Integration.XmlPos.Clients
 
 			if (serviceCharges != null)
 			{
-				// This lookup starts at ServiceCharge0 while the other arrays start at index 1, so
-				// serviceCharges[0] lands in whichever property is named ServiceCharge0, if any.
+				// As with the other arrays, serviceCharges[0] goes to ServiceCharge1.
 				for (var i = 0; i < serviceCharges.Length; ++i)
 				{
-					var setter = request.GetType().GetProperty($"ServiceCharge{i}");
+					var setter = request.GetType().GetProperty($"ServiceCharge{i+1}");
 					if (setter is null) { continue; }
 
 					setter.SetValue(request, serviceCharges[i].ToString(), null);

@@ -5,6 +5,7 @@ using NLog;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Net.Sockets;
 using System.Text;
@@ -17,25 +18,21 @@ namespace Lorvodor.Ecr.HotelMicrosInterface.Integration.XmlPos.Clients
 	/// TCP link client. A background reader collects every framed record into a shared list, and
 	/// the request methods poll that list until a matching reply arrives or the timeout ends.
 	/// </summary>
-	public class XmlPosTcpClient : XmlPosClientBase
+	public class XmlPosTcpClient : XmlPosStreamClientBase
 	{
 		private static readonly ILogger _logger = LogManager.GetCurrentClassLogger();
 		private readonly TcpConfiguration _tcpConfiguration;
-		/// <summary>
-		/// Static, so every instance shares one lock even though each has its own record list.
-		/// </summary>
-		private static readonly object _lock = new object();
 
 		private TcpClient _tcpClient;
 		private NetworkStream _networkStream;
 		private CancellationTokenSource _readCancellation;
 
-		private List<string> _xmlRecords = new List<string>();
-
 		public XmlPosTcpClient(InterfaceConfiguration interfaceConfiguration, bool isDebugMode) : base(interfaceConfiguration, isDebugMode)
 		{
 			_tcpConfiguration = interfaceConfiguration.TcpConfiguration;
 		}
+
+		protected override Stream RecordStream => _networkStream;
 
 		public override void Connect()
 		{
@@ -61,226 +58,6 @@ namespace Lorvodor.Ecr.HotelMicrosInterface.Integration.XmlPos.Clients
 			Task.Factory.StartNew(ReadStream, TaskCreationOptions.LongRunning);
 
 			_logger.Trace($"Connected to {_tcpConfiguration.IpAddress}:{_tcpConfiguration.IpPort}");
-		}
-
-		public override bool SendLinkDescription(DateTime dateTime, string posVersion)
-		{
-			var linkDescription = new LinkDescription();
-			var date = XmlPosConvert.ToDateString(dateTime);
-			var time = XmlPosConvert.ToTimeString(dateTime);
-
-			linkDescription.Date = date;
-			linkDescription.Time = time;
-			linkDescription.VerNum = posVersion;
-
-			SendRecord(linkDescription, omitXmlDeclaration: true);
-
-			// Waits up to 30 s; on timeout default(T) is null, which this method turns into an
-			// exception instead of returning false.
-			var linkAlive = AwaitRecord<LinkAlive>(30000);
-
-			if(linkAlive == null)
-			{
-				throw new Exception("Record is empty");
-			}
-
-			return true;
-		}
-
-		/// <summary>
-		/// Sends LinkStart as a probe and expects LinkAlive back. It throws rather than returning
-		/// false when no reply comes.
-		/// </summary>
-		public override bool IsLinkAlive()
-		{
-			var linkStart = new LinkStart();
-			var now = DateTime.Now;
-			var date = XmlPosConvert.ToDateString(now);
-			var time = XmlPosConvert.ToTimeString(now);
-			
-			linkStart.Date = date;
-			linkStart.Time = time;
-			
-			SendRecord(linkStart, omitXmlDeclaration: true);
-
-			var linkAlive = AwaitRecord<LinkAlive>(30000);
-
-			if (linkAlive == null)
-			{
-				throw new Exception("Record is empty");
-			}
-
-			return true;
-		}
-
-		public override void PostInquiry(DateTime dateTime, string inquiryInformation, int? maximumReturnedMatches, string paymentMethod, int requestType, int sequenceNumber, string revenueCenter, string waiterId, string workStationId, out PostList list, out PostAnswer result)
-		{
-			var inquiry = BuildPostInquiry(
-				dateTime,
-				inquiryInformation,
-				maximumReturnedMatches,
-				paymentMethod,
-				requestType,
-				sequenceNumber,
-				revenueCenter,
-				waiterId,
-				workStationId);
-
-			SendRecord(inquiry);
-
-			// Replies are matched by sequence number and workstation id, so each concurrent
-			// posting needs a distinct pair. Null on timeout leaves both out values null.
-			var xmlObject = AwaitPostingRecord(sequenceNumber, workStationId, 30000);
-
-			if(xmlObject is PostAnswer)
-			{
-				list = null;
-				result = (PostAnswer)xmlObject;
-			}
-			else if(xmlObject is PostList)
-			{
-				list = (PostList)xmlObject;
-				result = null;
-			}
-			else
-			{
-				list = null;
-				result = null;
-			}
-		}
-
-		public override void PostRequest(DateTime dateTime, string checkNumber, int? covers, bool? creditLimitOverride, int[] discounts, string hotelId, string inquiryInformation, string lastName, int matchFromPostList, string paymentMethod, string postingDescription, int requestType, string reservationId, string revenueCenter, string roomNumber, int sequenceNumber, int[] serviceCharges, string servingTime, int[] subTotals, int[] taxes, int tip, int totalAmount, string waiterId, string workStationId, out PostAnswer result)
-		{
-			var request = BuildPostRequest(
-				dateTime,
-				checkNumber,
-				covers,
-				creditLimitOverride,
-				discounts,
-				hotelId,
-				inquiryInformation,
-				lastName,
-				matchFromPostList,
-				paymentMethod,
-				postingDescription,
-				requestType,
-				reservationId,
-				revenueCenter,
-				roomNumber,
-				sequenceNumber,
-				serviceCharges,
-				servingTime,
-				subTotals,
-				taxes,
-				tip,
-				totalAmount,
-				waiterId,
-				workStationId);
-
-			SendRecord(request);
-
-			var xmlObject = AwaitPostingRecord(sequenceNumber, workStationId, 30000);
-
-			if (xmlObject is PostAnswer)
-			{
-				result = (PostAnswer)xmlObject;
-			}
-			else
-			{
-				result = null;
-			}
-
-		}
-
-		private void SendRecord(object record, bool omitXmlDeclaration = false)
-		{
-			if (_tcpClient == null)
-			{
-				throw new ApplicationException("Connection is closed");
-			}
-
-			var message = PrepareMessage(XmlPosConvert.SerializeObject(record, omitXmlDeclaration: omitXmlDeclaration));
-
-			var dataToSend = Encoding.UTF8.GetBytes(message);
-			_networkStream.Write(dataToSend, 0, dataToSend.Length);
-
-			_logger.Trace($"-> {{Message}}", message);
-		}
-
-		/// <summary>
-		/// Spins without sleeping until a record of type T appears or the time runs out. The
-		/// matching record and every record before it are removed, so earlier unrelated replies are
-		/// dropped too.
-		/// </summary>
-		private T AwaitRecord<T>(int timeoutMs = 30000)
-		{
-			var watch = Stopwatch.StartNew();
-			
-			while (true)
-			{
-				if(watch.Elapsed > TimeSpan.FromMilliseconds(timeoutMs))
-				{
-					break;
-				}
-
-				lock (_lock)
-				{
-					var index = 1;
-
-					foreach (var xmlRecord in _xmlRecords)
-					{
-						if (IsRecordTypeOf(xmlRecord, typeof(T)))
-						{
-							_xmlRecords.RemoveRange(0, index);
-							return (T)XmlPosConvert.DeserializeObject<T>(xmlRecord);
-						}
-
-						index++;
-					}
-				}
-			}
-
-			return default(T);
-		}
-
-		private object AwaitPostingRecord(int sequenceNumber, string workStationId, int timeoutMs = 30000)
-		{
-			var watch = Stopwatch.StartNew();
-
-			while (true)
-			{
-				if (watch.Elapsed > TimeSpan.FromMilliseconds(timeoutMs))
-				{
-					break;
-				}
-
-				lock (_lock)
-				{
-					var index = 1;
-
-					// Matched records are not removed from the list, and every poll deserializes
-					// each candidate again.
-					foreach (var xmlRecord in _xmlRecords)
-					{
-						if (IsRecordTypeOf(xmlRecord, typeof(PostAnswer)))
-						{
-							var postAnswer = (PostAnswer)XmlPosConvert.DeserializeObject<PostAnswer>(xmlRecord);
-							if(postAnswer.SequenceNumber == sequenceNumber.ToString() && postAnswer.WorkstationId == workStationId) { return postAnswer; }
-						}
-						else if (IsRecordTypeOf(xmlRecord, typeof(PostList)))
-						{
-							var postList = (PostList)XmlPosConvert.DeserializeObject<PostList>(xmlRecord);
-							if (postList.SequenceNumber == sequenceNumber.ToString() && postList.WorkstationId == workStationId) { return postList; }
-						}
-
-						index++;
-					}
-				}
-			}
-
-			_logger.Error($"AwaitPostingRecord - timeout occured");
-
-			return null;
 		}
 
 		private int? GetRecordSequenceNumber(object record)
@@ -350,14 +127,7 @@ namespace Lorvodor.Ecr.HotelMicrosInterface.Integration.XmlPos.Clients
 						xmlRecordBuilder.Append(rawMessage);
 					}
 
-					lock (_lock)
-					{
-						// Framing bytes are stripped anywhere in the text, so IsRecordTypeOf sees
-						// the XML starting at its root element.
-						var xmlRecord = xmlRecordBuilder.ToString().Replace($"{STX}", string.Empty).Replace($"{ETX}", string.Empty);
-						_xmlRecords.Add(xmlRecord);
-						_logger.Trace($"<- {{NormalizedMessage}}", xmlRecord);
-					}
+					AddRecord(xmlRecordBuilder.ToString());
 					
 				}
 			}
