@@ -7,6 +7,7 @@ using Lorvodor.Ecr.HotelMicrosInterface.Integration.Models;
 using NLog;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace Lorvodor.Ecr.HotelMicrosInterface.Integration.Fias
@@ -74,7 +75,7 @@ namespace Lorvodor.Ecr.HotelMicrosInterface.Integration.Fias
 
                 if (answer is PostingListRecord postingList)
                 {
-                    // CreditLimit is parsed as in XML POS, with the current culture; NoPost is
+                    // CreditLimit is parsed as in XML POS, in the invariant culture; NoPost is
                     // true only for "1".
                     response.HotelGuests = new List<HotelGuest>
                     {
@@ -88,7 +89,7 @@ namespace Lorvodor.Ecr.HotelMicrosInterface.Integration.Fias
                             ProfileId = postingList.ProfileNumber,
                             Vip = postingList.GuestVIPStatus,
                             NoPost = postingList.NoPostStatus == "1",
-                            CreditLimit = string.IsNullOrWhiteSpace(postingList.CreditLimit) ? (decimal?)null : decimal.Parse(postingList.CreditLimit),
+                            CreditLimit = string.IsNullOrWhiteSpace(postingList.CreditLimit) ? (decimal?)null : decimal.Parse(postingList.CreditLimit, CultureInfo.InvariantCulture),
                         }
                     };
                 }

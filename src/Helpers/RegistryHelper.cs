@@ -38,8 +38,10 @@ namespace Lorvodor.Ecr.HotelMicrosInterface.Integration.Helpers
         {
             RegistryKey rkroot = Registry.LocalMachine;
             // Opened read-only; a missing path yields null rather than an exception.
-            RegistryKey sk = rkroot.OpenSubKey(prefixPath);
-            if (sk != null) return sk.GetValue(key) as string;
+            using (RegistryKey sk = rkroot.OpenSubKey(prefixPath))
+            {
+                if (sk != null) return sk.GetValue(key) as string;
+            }
 
             return null;
         }
@@ -49,15 +51,16 @@ namespace Lorvodor.Ecr.HotelMicrosInterface.Integration.Helpers
             RegistryKey rkroot = Registry.LocalMachine;
             // Writable access is needed for SetValue, so this can throw when the process lacks
             // write rights to HKLM.
-            RegistryKey sk = rkroot.OpenSubKey(prefixPath, true);
-
-            // The subkey is never created here, so writes fail with false until the path exists.
-            if (sk != null)
+            using (RegistryKey sk = rkroot.OpenSubKey(prefixPath, true))
             {
-                // A null value is stored as an empty string, which later reads back as a failed
-                // parse and so as null.
-                sk.SetValue(key, value ?? "");
-                return true;
+                // The subkey is never created here, so writes fail with false until the path exists.
+                if (sk != null)
+                {
+                    // A null value is stored as an empty string, which later reads back as a failed
+                    // parse and so as null.
+                    sk.SetValue(key, value ?? "");
+                    return true;
+                }
             }
 
             return false;

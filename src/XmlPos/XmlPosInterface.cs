@@ -6,6 +6,7 @@ using Lorvodor.Ecr.HotelMicrosInterface.Integration.XmlPos.Records;
 using NLog;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace Lorvodor.Ecr.HotelMicrosInterface.Integration.XmlPos
@@ -95,7 +96,7 @@ namespace Lorvodor.Ecr.HotelMicrosInterface.Integration.XmlPos
 
                 if (postList != null)
                 {
-                    // CreditLimit is parsed using the current culture. An unparsable value throws,
+                    // CreditLimit is parsed in the invariant culture. An unparsable value throws,
                     // and the whole search then fails. NoPost is true only for the exact string
                     // "1". HotelIds splits on '|', so "A|B" gives two ids.
                     hotelGuestList = postList.PostListItem.Select(item => new
@@ -108,7 +109,7 @@ namespace Lorvodor.Ecr.HotelMicrosInterface.Integration.XmlPos
                             ProfileId = item.ProfileId,
                             ReservationId = item.ReservationId,
                             RoomNumber = item.RoomNumber,
-                            CreditLimit = string.IsNullOrWhiteSpace(item.CreditLimit) ? (decimal?)null : decimal.Parse(item.CreditLimit),
+                            CreditLimit = string.IsNullOrWhiteSpace(item.CreditLimit) ? (decimal?)null : decimal.Parse(item.CreditLimit, CultureInfo.InvariantCulture),
                             NoPost = !string.IsNullOrWhiteSpace(item.NoPost) && item.NoPost == "1",
                             HotelIds = !string.IsNullOrWhiteSpace(item.HotelId) ? item.HotelId.Split('|') : null,
                             Vip = item.Vip,

@@ -20,6 +20,10 @@ namespace Lorvodor.Ecr.HotelMicrosInterface.Integration.Tests
 
             Assert.Equal(("OK", "Posted", "12", "POS1"), (answer.AnswerStatus, answer.ClearText, answer.PostSequenceNumber, answer.WorkStationId));
             Assert.Equal(Tuple.Create("ZZ", "extra"), Assert.Single(answer.AdditionalFields));
+
+            var checkIn = (GuestCheckInRecord)"GI|RN101|TV1|VR0|".DeserializeMessage();
+            var change = (GuestDataChangeRecord)"GC|RN101|TV1|VR0|".DeserializeMessage();
+            Assert.Equal(("1", "0", "1", "0"), (checkIn.TVRights, checkIn.VideoRights, change.TVRights, change.VideoRights));
         }
 
         [Fact]
@@ -65,6 +69,7 @@ namespace Lorvodor.Ecr.HotelMicrosInterface.Integration.Tests
             Assert.Equal("<PostAnswer AnswerStatus=\"OK\" />", XmlPosConvert.ExtractXmlFromText<PostAnswer>(text));
             Assert.Null(XmlPosConvert.ExtractXmlFromText<PostList>(text));
             Assert.Null(XmlPosConvert.ExtractXmlFromText<PostAnswer>("<PostAnswer"));
+            Assert.Equal("<LinkStart />", XmlPosConvert.ExtractXmlFromText<LinkStart>("\x02" + XmlPosConvert.SerializeObject(new LinkStart()) + "\x03"));
         }
     }
 }

@@ -1,10 +1,6 @@
 using Lorvodor.Ecr.HotelMicrosInterface.Integration.Enums;
 using RequestType = Lorvodor.Ecr.HotelMicrosInterface.Integration.XmlPos.Constants.RequestType;
 using System;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
-using System.Threading;
 using Xunit;
 
 namespace Lorvodor.Ecr.HotelMicrosInterface.Integration.Tests
@@ -36,6 +32,9 @@ namespace Lorvodor.Ecr.HotelMicrosInterface.Integration.Tests
             Assert.Equal(("Ana", "Novak", "Mrs", "101", "5001", "9001", "VIP1"), (guest.FirstName, guest.LastName, guest.Title, guest.RoomNumber, guest.ReservationId, guest.ProfileId, guest.Vip));
             Assert.Equal(2500.75m, guest.CreditLimit);
             Assert.False(guest.NoPost);
+
+            // The hotel system writes a point before the decimals, whatever the till's culture.
+            Assert.Equal(2500.75m, Requests.InCulture("de-DE", () => _interface.SearchGuests(Requests.Search("101", RequestType.RoomNumber))).HotelGuests[0].CreditLimit);
         }
 
         [Fact]
@@ -81,25 +80,9 @@ namespace Lorvodor.Ecr.HotelMicrosInterface.Integration.Tests
         [Fact]
         public void Records_that_are_not_the_awaited_answer_are_passed_over()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var peer = new Thread(() =>
-            {
-                using (var client = listener.AcceptTcpClient())
-                using (var stream = client.GetStream())
-                {
-                    // A check-in, an unknown record, then LA; a PA for another workstation, then the answer.
-                    var records = "\x02GI|RN101|\x03\x02XX|A1|\x03\x02LA|\x03\x02PA|P#7|WSPOS2|ASNG|CTother|\x03\x02PL|P#7|WSPOS1|RN310|GNHorvat|\x03";
-                    var data = Encoding.UTF8.GetBytes(records);
-                    stream.Write(data, 0, data.Length);
-                    while (stream.ReadByte() != -1)
-                    {
-                    }
-                }
-            });
-            peer.Start();
-
-            using (var hotelInterface = new HotelMicrosInterfaceFactory().Create(HotelMicrosInterfaceType.FIAS, Requests.Tcp(((IPEndPoint)listener.LocalEndpoint).Port)))
+            // A check-in, an unknown record, then LA; a PA for another workstation, then the answer.
+            using (var peer = new RecordPeer("\x02GI|RN101|\x03\x02XX|A1|\x03\x02LA|\x03\x02PA|P#7|WSPOS2|ASNG|CTother|\x03\x02PL|P#7|WSPOS1|RN310|GNHorvat|\x03"))
+            using (var hotelInterface = new HotelMicrosInterfaceFactory().Create(HotelMicrosInterfaceType.FIAS, Requests.Tcp(peer.Port)))
             {
                 hotelInterface.Connect();
                 var response = hotelInterface.SearchGuests(Requests.Search("310", RequestType.RoomNumber));
@@ -107,8 +90,6 @@ namespace Lorvodor.Ecr.HotelMicrosInterface.Integration.Tests
                 Assert.True(response.Success, response.ErrorMessage);
                 Assert.Equal("Horvat", Assert.Single(response.HotelGuests).LastName);
             }
-            listener.Stop();
-            peer.Join();
         }
     }
 }

@@ -5,7 +5,11 @@ using Lorvodor.Ecr.HotelMicrosInterface.Integration.XmlPos.Constants;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 
 namespace Lorvodor.Ecr.HotelMicrosInterface.Integration.Tests
@@ -60,8 +64,64 @@ namespace Lorvodor.Ecr.HotelMicrosInterface.Integration.Tests
         }
     }
 
+    /// <summary>
+    /// A peer on a free port of 127.0.0.1 that writes the records given as soon as the till
+    /// connects, in one write or split into two at the byte given, then reads until the till
+    /// closes.
+    /// </summary>
+    public sealed class RecordPeer : IDisposable
+    {
+        private readonly TcpListener _listener = new TcpListener(IPAddress.Loopback, 0);
+        private readonly Thread _peer;
+
+        public RecordPeer(string records, int splitAt = 0)
+        {
+            _listener.Start();
+            _peer = new Thread(() =>
+            {
+                using (var client = _listener.AcceptTcpClient())
+                using (var stream = client.GetStream())
+                {
+                    var data = Encoding.UTF8.GetBytes(records);
+                    stream.Write(data, 0, splitAt);
+                    Thread.Sleep(200);
+                    stream.Write(data, splitAt, data.Length - splitAt);
+                    while (stream.ReadByte() != -1)
+                    {
+                    }
+                }
+            });
+            _peer.Start();
+        }
+
+        public int Port => ((IPEndPoint)_listener.LocalEndpoint).Port;
+
+        public void Dispose()
+        {
+            _listener.Stop();
+            _peer.Join();
+        }
+    }
+
     public static class Requests
     {
+        /// <summary>
+        /// Runs a call with the till's thread in the culture named.
+        /// </summary>
+        public static T InCulture<T>(string culture, Func<T> call)
+        {
+            var previous = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo(culture);
+            try
+            {
+                return call();
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = previous;
+            }
+        }
+
         public static InterfaceConfiguration Tcp(int port) => new InterfaceConfiguration(new TcpConfiguration("127.0.0.1", port));
 
         public static InterfaceConfiguration Serial(int comPort) => new InterfaceConfiguration(new SerialConfiguration(comPort, true, 8, 9600, true));

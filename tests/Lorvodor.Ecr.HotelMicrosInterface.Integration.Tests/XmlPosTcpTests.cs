@@ -37,6 +37,26 @@ namespace Lorvodor.Ecr.HotelMicrosInterface.Integration.Tests
             Assert.Equal(new[] { "1", "2" }, guest.HotelIds);
 
             Assert.True(_interface.SearchGuests(Requests.Search("205", RequestType.RoomNumber)).HotelGuests[0].NoPost);
+
+            // The hotel system writes a point before the decimals, whatever the till's culture.
+            Assert.Equal(2500.75m, Requests.InCulture("de-DE", () => _interface.SearchGuests(Requests.Search("101", RequestType.RoomNumber))).HotelGuests[0].CreditLimit);
+        }
+
+        [Fact]
+        public void Replies_are_rebuilt_from_the_reads_they_arrive_in()
+        {
+            // LinkAlive and the start of the PostList come in one read, the rest, from within the
+            // "\u00e1", in the next.
+            var records = "\x02<LinkAlive />\x03\x02<PostList SequenceNumber=\"7\" WorkstationId=\"POS1\"><PostListItem RoomNumber=\"310\" LastName=\"Horv\u00e1th\" /></PostList>\x03";
+            using (var peer = new RecordPeer(records, records.IndexOf('\u00e1') + 1))
+            using (var hotelInterface = new HotelMicrosInterfaceFactory().Create(HotelMicrosInterfaceType.XML_POS, Requests.Tcp(peer.Port)))
+            {
+                hotelInterface.Connect();
+                var response = hotelInterface.SearchGuests(Requests.Search("310", RequestType.RoomNumber));
+
+                Assert.True(response.Success, response.ErrorMessage);
+                Assert.Equal("Horv\u00e1th", Assert.Single(response.HotelGuests).LastName);
+            }
         }
 
         [Fact]

@@ -67,13 +67,9 @@ namespace Lorvodor.Ecr.HotelMicrosInterface.Integration.Fias.Records
         public string SwapFlag { get; set; }
         [FiasRecordFieldType("TI")]
         public string Time { get; set; }
-        /// <summary>
-        /// TVRights is mapped to VR and VideoRights to TV; the code pairs follow the attributes,
-        /// not the property names.
-        /// </summary>
-        [FiasRecordFieldType("VR")]
-        public string TVRights { get; set; }
         [FiasRecordFieldType("TV")]
+        public string TVRights { get; set; }
+        [FiasRecordFieldType("VR")]
         public string VideoRights { get; set; }
         [FiasRecordFieldType("WS")]
         public string WorkstationId { get; set; }

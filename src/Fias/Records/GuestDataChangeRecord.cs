@@ -67,12 +67,9 @@ namespace Lorvodor.Ecr.HotelMicrosInterface.Integration.Fias.Records
         public string OldRoomNumber { get; set; }
         [FiasRecordFieldType("TI")]
         public string Time { get; set; }
-        /// <summary>
-        /// As on check-in, TVRights uses VR and VideoRights uses TV.
-        /// </summary>
-        [FiasRecordFieldType("VR")]
-        public string TVRights { get; set; }
         [FiasRecordFieldType("TV")]
+        public string TVRights { get; set; }
+        [FiasRecordFieldType("VR")]
         public string VideoRights { get; set; }
         [FiasRecordFieldType("WS")]
         public string WorkstationId { get; set; }

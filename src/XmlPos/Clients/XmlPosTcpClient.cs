@@ -82,6 +82,12 @@ namespace Lorvodor.Ecr.HotelMicrosInterface.Integration.XmlPos.Clients
 			// Each read yields at most this many bytes; a record longer than the buffer is
 			// completed by the inner loop.
 			var buffer = new byte[_tcpConfiguration.ReceiveBufferSize];
+			// One decoder for the whole stream keeps a character whose bytes are split between
+			// two reads.
+			var decoder = Encoding.UTF8.GetDecoder();
+			var chars = new char[Encoding.UTF8.GetMaxCharCount(buffer.Length)];
+			// Text after the last ETX read so far, the start of the next record.
+			var xmlRecordBuilder = new StringBuilder();
 
 			try
 			{
@@ -95,12 +101,10 @@ namespace Lorvodor.Ecr.HotelMicrosInterface.Integration.XmlPos.Clients
 						break;
 					}
 
-					// A new record starts with each outer read, and everything up to the read that
-					// holds ETX becomes one record. Two frames arriving in one read are stored as
-					// one string, and the end of a split frame that shares a read with the next
-					// one is kept together.
-					var xmlRecordBuilder = new StringBuilder();
-					var rawMessage = Encoding.UTF8.GetString(buffer, 0, bytesRead);
+					// Reads are gathered until one holds ETX; the text gathered is then split at
+					// each ETX, so two frames in one read become two records, and the end of a split
+					// frame that shares a read with the next one starts that next record.
+					var rawMessage = new string(chars, 0, decoder.GetChars(buffer, 0, bytesRead, chars, 0));
 
 					if (rawMessage.Contains(ETX))
 					{
@@ -108,8 +112,8 @@ namespace Lorvodor.Ecr.HotelMicrosInterface.Integration.XmlPos.Clients
 					}
 					else
 					{
-						// A closed connection mid-record ends the loop with what has been gathered
-						// so far, and that partial record is still stored.
+						// A closed connection mid-record ends the loop with no ETX gathered, so the
+						// partial record is not stored.
 						while (!rawMessage.Contains(ETX))
 						{
 							xmlRecordBuilder.Append(rawMessage);
@@ -121,13 +125,18 @@ namespace Lorvodor.Ecr.HotelMicrosInterface.Integration.XmlPos.Clients
 								break;
 							}
 
-							rawMessage = Encoding.UTF8.GetString(buffer, 0, bytesRead);
+							rawMessage = new string(chars, 0, decoder.GetChars(buffer, 0, bytesRead, chars, 0));
 						}
 
 						xmlRecordBuilder.Append(rawMessage);
 					}
 
-					AddRecord(xmlRecordBuilder.ToString());
+					var frames = xmlRecordBuilder.ToString().Split(ETX);
+					for (var i = 0; i < frames.Length - 1; i++)
+					{
+						AddRecord(frames[i]);
+					}
+					xmlRecordBuilder.Clear().Append(frames[frames.Length - 1]);
 					
 				}
 			}

@@ -2,6 +2,7 @@ using Lorvodor.Ecr.HotelMicrosInterface.Integration.XmlPos.Records;
 using System;
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Xml;
 using System.Xml.Serialization;
 
@@ -89,8 +90,9 @@ namespace Lorvodor.Ecr.HotelMicrosInterface.Integration.XmlPos.Helpers
                 return null;
             }
 
-            // Framing bytes STX and ETX are removed so the remaining text can parse as XML.
-            var noSpecialChars = text.Replace("\u0002", "").Replace("\u0003", "");
+            // Framing bytes STX and ETX, and the XML declarations that may open each record, are
+            // removed so the remaining text can parse as XML inside one root.
+            var noSpecialChars = Regex.Replace(text.Replace("\u0002", "").Replace("\u0003", ""), @"<\?xml\s.*?\?>", "");
             // The element searched for is the record's class name, e.g. "PostAnswer".
             var nodeName = typeof(T).Name;
 
