@@ -2,6 +2,7 @@ using Lorvodor.Ecr.HotelMicrosInterface.Integration.Enums;
 using Lorvodor.Ecr.HotelMicrosInterface.Integration.Messaging;
 using Lorvodor.Ecr.HotelMicrosInterface.Integration.Models;
 using Lorvodor.Ecr.HotelMicrosInterface.Integration.XmlPos.Clients;
+using Lorvodor.Ecr.HotelMicrosInterface.Integration.XmlPos.Constants;
 using Lorvodor.Ecr.HotelMicrosInterface.Integration.XmlPos.Records;
 using NLog;
 using System;
@@ -92,29 +93,26 @@ namespace Lorvodor.Ecr.HotelMicrosInterface.Integration.XmlPos
                 // The request type flags are summed into one integer, so each value is meant to be
                 // a distinct bit. For example, 1 and 4 give 5. A duplicate flag is added twice, so
                 // 1, 1 gives 2.
-                _posClient.PostInquiry(request.DateTime, request.InquiryInformation, request.MaximumReturnedMatches, request.PaymentMethod, request.RequestType.Sum((t => (int)t)), request.SequenceNumber, request.RevenueCenter, request.WaiterId, request.WorkStationId, out postList, out postAnswer);
+                _posClient.PostInquiry(request.DateTime, request.InquiryInformation, request.MaximumReturnedMatches, request.PaymentMethod, request.RequestType.Sum(t => (int)t), request.SequenceNumber, request.RevenueCenter, request.WaiterId, request.WorkStationId, out postList, out postAnswer);
 
                 if (postList != null)
                 {
                     // CreditLimit is parsed in the invariant culture. An unparsable value throws,
                     // and the whole search then fails. NoPost is true only for the exact string
                     // "1". HotelIds splits on '|', so "A|B" gives two ids.
-                    hotelGuestList = postList.PostListItem.Select(item => new
+                    hotelGuestList = postList.PostListItem.Select(item => new HotelGuest
                     {
-                        guest = new HotelGuest
-                        {
-                            FirstName = item.FirstName,
-                            LastName = item.LastName,
-                            Title = item.Title,
-                            ProfileId = item.ProfileId,
-                            ReservationId = item.ReservationId,
-                            RoomNumber = item.RoomNumber,
-                            CreditLimit = string.IsNullOrWhiteSpace(item.CreditLimit) ? (decimal?)null : decimal.Parse(item.CreditLimit, CultureInfo.InvariantCulture),
-                            NoPost = !string.IsNullOrWhiteSpace(item.NoPost) && item.NoPost == "1",
-                            HotelIds = !string.IsNullOrWhiteSpace(item.HotelId) ? item.HotelId.Split('|') : null,
-                            Vip = item.Vip,
-                        }
-                    }).Select(n => n.guest).ToList();
+                        FirstName = item.FirstName,
+                        LastName = item.LastName,
+                        Title = item.Title,
+                        ProfileId = item.ProfileId,
+                        ReservationId = item.ReservationId,
+                        RoomNumber = item.RoomNumber,
+                        CreditLimit = string.IsNullOrWhiteSpace(item.CreditLimit) ? (decimal?)null : decimal.Parse(item.CreditLimit, CultureInfo.InvariantCulture),
+                        NoPost = !string.IsNullOrWhiteSpace(item.NoPost) && item.NoPost == "1",
+                        HotelIds = !string.IsNullOrWhiteSpace(item.HotelId) ? item.HotelId.Split('|') : null,
+                        Vip = item.Vip,
+                    }).ToList();
                 }
                 else if (postAnswer != null)
                 {
@@ -154,11 +152,11 @@ namespace Lorvodor.Ecr.HotelMicrosInterface.Integration.XmlPos
                 PostAnswer postAnswer;
 
                 _posClient.SendLinkDescription(DateTime.Now, request.PosVersionNumber);
-                _posClient.PostRequest(request.DateTime, request.CheckNumber, request.Covers, request.CreditlimitOverride, request.Discounts, request.HotelId, request.InquiryInformation, request.LastName, request.MatchFromPosList, request.PaymentMethod, request.PostingDescription, request.RequestType.Sum((t => (int)t)), request.ReservationId, request.RevenueCenter, request.RoomNumber, request.SequenceNumber, request.ServiceCharges, request.ServingTime, request.SubTotals, request.Taxes, request.Tip, request.TotalAmount, request.WaiterId, request.WorkStationId, out postAnswer);
+                _posClient.PostRequest(request.DateTime, request.CheckNumber, request.Covers, request.CreditlimitOverride, request.Discounts, request.HotelId, request.InquiryInformation, request.LastName, request.MatchFromPosList, request.PaymentMethod, request.PostingDescription, request.RequestType.Sum(t => (int)t), request.ReservationId, request.RevenueCenter, request.RoomNumber, request.SequenceNumber, request.ServiceCharges, request.ServingTime, request.SubTotals, request.Taxes, request.Tip, request.TotalAmount, request.WaiterId, request.WorkStationId, out postAnswer);
 
 
                 // Any status other than "OK" is treated as a failure.
-                if (postAnswer.AnswerStatus != "OK")
+                if (postAnswer.AnswerStatus != AnswerStatus.OK)
                 {
                     throw new Exception(postAnswer.ResponseText);
                 }
