@@ -129,7 +129,7 @@ namespace Lorvodor.Ecr.HotelMicrosInterface.Integration.Fias
                     Time = FiasRecordConvert.ToFiasTime(request.DateTime),
                     CheckNumber = request.CheckNumber,
                     Covers = request.Covers?.ToString(),
-                    CreditLimitOverrideFlag = request.CreditlimitOverride.HasValue ? (request.CreditlimitOverride.Value == true ? "Y" : "N") : null,
+                    CreditLimitOverrideFlag = request.CreditlimitOverride.HasValue ? (request.CreditlimitOverride.Value ? "Y" : "N") : null,
                     ServiceCharge = request.ServiceCharges?.Sum().ToString(),
                     Tip = $"{request.Tip}",
                     TotalPostingAmount = $"{request.TotalAmount}",

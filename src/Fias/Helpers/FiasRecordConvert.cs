@@ -249,8 +249,7 @@ namespace Lorvodor.Ecr.HotelMicrosInterface.Integration.Fias.Helpers
             var allMessageTypes = String.Join(FiasRecordConvert.FIELD_SEPARATOR, messageTypes);
             // The ids form an unanchored alternation, so an id that occurs anywhere in the input
             // counts, even inside other text.
-            var regexExpressionPattern = String.Format(@"{0}", allMessageTypes);
-            if (Regex.IsMatch(input, regexExpressionPattern))
+            if (Regex.IsMatch(input, allMessageTypes))
             {
                 return true;
             }

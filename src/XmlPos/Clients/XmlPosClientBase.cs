@@ -111,7 +111,7 @@ namespace Lorvodor.Ecr.HotelMicrosInterface.Integration.XmlPos.Clients
 			{
 				CheckNumber = checkNumber,
 				Covers = covers.HasValue ? $"{covers.Value}" : null,
-				CreditlimitOverride = creditLimitOverride.HasValue ? (creditLimitOverride.Value == true ? "Y" : "N") : null,
+				CreditlimitOverride = creditLimitOverride.HasValue ? (creditLimitOverride.Value ? "Y" : "N") : null,
 				Date = XmlPosConvert.ToDateString(dateTime),
 				Time = XmlPosConvert.ToTimeString(dateTime),
 				HotelId = hotelId,
@@ -188,9 +188,9 @@ namespace Lorvodor.Ecr.HotelMicrosInterface.Integration.XmlPos.Clients
 		/// declaration or whitespace. A prefix match also means "&lt;PostList" would match a longer
 		/// element name starting with it.
 		/// </summary>
-		protected bool IsRecordTypeOf(string xml, Type T)
+		protected bool IsRecordTypeOf(string xml, Type recordType)
 		{
-			return xml.StartsWith($"<{T.Name}");
+			return xml.StartsWith($"<{recordType.Name}");
 		}
 	}
 }

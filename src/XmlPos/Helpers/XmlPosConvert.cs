@@ -25,7 +25,7 @@ namespace Lorvodor.Ecr.HotelMicrosInterface.Integration.XmlPos.Helpers
             };
 
             using (var stringWriter = new StringWriterWithEncoding(Encoding.UTF8))
-            using (var registerXmlWriter = XmlWriter.Create(stringWriter, settings))
+            using (var xmlWriter = XmlWriter.Create(stringWriter, settings))
             {
                 var serializer = new XmlSerializer(obj.GetType());
 
@@ -34,7 +34,7 @@ namespace Lorvodor.Ecr.HotelMicrosInterface.Integration.XmlPos.Helpers
                 // namespace attributes to the root.
                 ns.Add("", "");
 
-                serializer.Serialize(registerXmlWriter, obj, ns);
+                serializer.Serialize(xmlWriter, obj, ns);
                 // Read only after Serialize returns; the output is one unindented line.
                 var result = stringWriter.ToString();
 
